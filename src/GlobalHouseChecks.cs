@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GlobalHouseChecks : MonoBehaviour
+{
+    public bool isWindowClosed;
+}
